@@ -2565,7 +2565,8 @@ public class gamecontrol : MonoBehaviour
                             computercard.Remove(obj);
                             drawpilecardvalue.Add(value1);
                             computercardvalue.Remove(value1);
-
+                            // The next card now stands at index i.
+                            continue;
                         }
                         i++;
                     }
@@ -2610,6 +2611,7 @@ public class gamecontrol : MonoBehaviour
                 cick = cick + 1;
                 currentplaycardvalue = drawpilecardvalue[0];
                 drawpilecardvalue.Remove(currentplaycardvalue);
+                im1.sprite = AllotCard(currentplaycardvalue);
                 cardthrow = true;
             }
 
@@ -2657,11 +2659,11 @@ public class gamecontrol : MonoBehaviour
                     startcompagain = true;
                 }
             }
-            else if (colorcard)
+            else if (colorcard && computercardvalue.Count > 0)
             {
 
                 // After a colour card, the computer follows with the first card in its hand, with
-                // no match check. It needs at least one card left.
+                // no match check. With no card left, the turn goes on to the hand-back's win check.
                 comcolorcard = true;
 
                 yield return new WaitForSeconds(1f);
