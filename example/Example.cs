@@ -170,6 +170,7 @@ public class Example
             output.WriteLine("buttons:" + (login.siginbutton.activeSelf ? " signin" : "")
                 + (login.signoutbutton.activeSelf ? " signout" : "") + (login.PLaybutton.activeSelf ? " play" : "")
                 + " achievements");
+            output.WriteLine();
             return;
         }
         output.WriteLine("face-up: " + game.currentplaycard.GetComponent<Image>().sprite.name);
@@ -187,5 +188,6 @@ public class Example
             int coins = (game.coin1.activeSelf ? 1 : 0) + (game.coin2.activeSelf ? 1 : 0) + (game.coin3.activeSelf ? 1 : 0);
             output.WriteLine(game.winning.text + " " + game.score.text + ", coins: " + coins);
         }
+        output.WriteLine();
     }
 }

@@ -78,7 +78,6 @@ namespace UnityEngine
 
         internal void Attach(Component component)
         {
-            component.gameObject = this;
             components.Add(component);
             if (component is MonoBehaviour behaviour)
             {
@@ -89,8 +88,6 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        public GameObject gameObject { get; internal set; }
-
         internal Component Copy()
         {
             return (Component)MemberwiseClone();
