@@ -101,7 +101,7 @@ public class Example
             {
                 gamecontrol.choose();
             }
-            else if (command == "skip" && game.skipbutton.activeSelf)
+            else if (command == "skip" && Clickable(game.skipbutton))
             {
                 gamecontrol.skipthisturn();
             }
