@@ -86,10 +86,6 @@ namespace UnityEngine
         /// </summary>
         public static void NewScene()
         {
-            foreach (Routine routine in routines)
-            {
-                routine.stopped = true;
-            }
             routines.Clear();
             starting.Clear();
         }
