@@ -2915,7 +2915,7 @@ public class gamecontrol : MonoBehaviour
         winning.text = "Mogambo wins!";
         coin1.SetActive(true);
 
-        int sc = 100 - playercardvalue.Count * 10;
+        int sc = 100 - playercard.Count * 10;
         if (sc > 70)
         {
             coin2.SetActive(true);

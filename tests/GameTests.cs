@@ -214,6 +214,15 @@ public class GameTests
         Assert.Contains("Mogambo wins! POINTS :20, coins: 1", screen.ToString());
         Assert.Equal(90, PlayerPrefs.GetInt("totalscore"));
         Assert.Equal(1, PlayerPrefs.GetInt("Level3c"));
+
+        // A thrown colour card reads back as 48, whatever its code; it must not count as left.
+        screen.GetStringBuilder().Clear();
+        Deal(3, 3, new[] { 50, 21, 30 }, new[] { 27 }, 44);
+        example.Do("throw 0");
+        example.Do("draw");
+        example.Do("skip");
+        Assert.Contains("Mogambo wins! POINTS :70, coins: 1", screen.ToString());
+        Assert.Equal(160, PlayerPrefs.GetInt("totalscore"));
     }
 
     [Fact]
