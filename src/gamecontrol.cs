@@ -2085,6 +2085,10 @@ public class gamecontrol : MonoBehaviour
                     cardthrow = true;
                     computerreverse = true;
                 }
+                else if (value1 / 12 == value / 12)
+                {
+                    cardthrow = true;
+                }
             }
             // A colour card can be thrown as a last resort, unless the computer owes a draw two.
             if (!cardthrow && value1 >= 48 && value1 < 52 && !draw2cards)
@@ -2579,7 +2583,8 @@ public class gamecontrol : MonoBehaviour
             StartCoroutine(noti(s));
 
             // The computer takes two cards for a draw two. After each one, the next draw-pile card
-            // is moved off the pile onto the face-up spot, so the draw two stops applying.
+            // is moved off the pile onto the face-up spot, so the draw two stops applying. The
+            // first of those goes back under the pile when the second covers it.
             // cardthrow is then set, so no further draw happens this turn.
             if (draw2cards)
             {
@@ -2609,6 +2614,7 @@ public class gamecontrol : MonoBehaviour
                 Debug.Log("created card!" + value);
                 drawpilecardvalue.Remove(value);
                 cick = cick + 1;
+                drawpilecardvalue.Add(currentplaycardvalue);
                 currentplaycardvalue = drawpilecardvalue[0];
                 drawpilecardvalue.Remove(currentplaycardvalue);
                 im1.sprite = AllotCard(currentplaycardvalue);
@@ -2652,7 +2658,7 @@ public class gamecontrol : MonoBehaviour
         {
             if (computerreverse)
             {
-                computerreverse = true;
+                computerreverse = false;
                 cardthrow = true;
                 if (!startcompagain)
                 {

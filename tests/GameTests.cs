@@ -148,6 +148,18 @@ public class GameTests
     }
 
     [Fact]
+    public void AReverseGivesMogamboOneMoreTurnOnly()
+    {
+        Deal(3, 3, new[] { 21, 30 }, new[] { 11, 48, 5, 6, 40 }, 44);
+        example.Do("draw");
+        example.Do("skip");
+        // The reverse gives one more turn: the colour card and the card that follows it end it.
+        Assert.Equal(5, game.currentplaycardvalue);
+        Assert.Equal(new[] { 6, 40 }, game.computercardvalue);
+        Assert.True(game.turn);
+    }
+
+    [Fact]
     public void WithMultipleThrowThePlayerThrowsTheSameNumberAgain()
     {
         PlayerPrefs.SetInt("multiplecardthrow", 1);
@@ -181,6 +193,8 @@ public class GameTests
         Assert.Equal(new[] { 3, 20, 36, 37 }, game.computercardvalue);
         Assert.Equal(6, game.currentplaycardvalue);
         Assert.Equal(6, game.CardValue(game.currentplaycard.GetComponent<Image>().sprite));
+        // The card turned up first and covered at once goes back under the pile.
+        Assert.Equal(5, game.drawpilecardvalue.Last());
         Assert.True(game.turn);
     }
 
