@@ -14,7 +14,6 @@ public class Login : MonoBehaviour
     public GameObject signoutbutton;
     public GameObject PLaybutton;
     public static bool signedin;
-    private static System.Action <bool> nm; 
     public void signin()
     {
         if (mWaitingForAuth)
