@@ -1452,8 +1452,7 @@ public class gamecontrol : MonoBehaviour
                 {
                     // On a colour card, any card may be thrown. Throwing another colour card also
                     // counts toward the limit of two in a row.
-                    string s = "Color Card";
-                    StartCoroutine(noti(s));
+                    StartCoroutine(noti("Color Card"));
 
                     if (value1 >= 48 && value1 < 52)
                     {
@@ -1473,8 +1472,7 @@ public class gamecontrol : MonoBehaviour
                     // On a draw two, only another draw two may be thrown. Any other click starts
                     // the penalty: draw becomes 2, and a normal throw is blocked until the penalty
                     // is cleared.
-                    string s = "Draw 2";
-                    StartCoroutine(noti(s));
+                    StartCoroutine(noti("Draw 2"));
                     if (value1 == 10 || value1 == 22 || value1 == 34 || value1 == 46)
                     {
 
@@ -1610,8 +1608,7 @@ public class gamecontrol : MonoBehaviour
                         // counter are reset so the next click is checked fresh.
                         if (playerreverse)
                         {
-                            string s = "Mogambo's turn skipped";
-                            StartCoroutine(noti(s));
+                            StartCoroutine(noti("Mogambo's turn skipped"));
 
                         }
 
@@ -1647,7 +1644,7 @@ public class gamecontrol : MonoBehaviour
     IEnumerator noti(string s)
     {
         notify.SetActive(true);
-        notification.text = s + string.Empty;
+        notification.text = s;
         yield return new WaitForSeconds(1f);
         notify.SetActive(false);
     }
@@ -2071,15 +2068,13 @@ public class gamecontrol : MonoBehaviour
                 }
                 else
                 {
-                    string s = "Mogambo has to draw 2 cards";
-                    StartCoroutine(noti(s));
+                    StartCoroutine(noti("Mogambo has to draw 2 cards"));
                     draw2cards = true;
                 }
             }
             else if (value == 11 || value == 23 || value == 35 || value == 47)
             {
-                string s = "Current card is a reverse";
-                StartCoroutine(noti(s));
+                StartCoroutine(noti("Current card is a reverse"));
                 if (value1 == 11 || value1 == 23 || value1 == 35 || value1 == 47)
                 {
                     cardthrow = true;
@@ -2579,8 +2574,7 @@ public class gamecontrol : MonoBehaviour
         }
         if (!cardthrow)
         {
-            string s = "Your turn!";
-            StartCoroutine(noti(s));
+            StartCoroutine(noti("Your turn!"));
 
             // The computer takes two cards for a draw two. After each one, the next draw-pile card
             // is moved off the pile onto the face-up spot, so the draw two stops applying. The
@@ -2630,8 +2624,7 @@ public class gamecontrol : MonoBehaviour
             if (!compickcard)
             {
                 Debug.Log("hasn't picked a card");
-                string s = "Mogambo Draws a card";
-                StartCoroutine(noti(s));
+                StartCoroutine(noti("Mogambo Draws a card"));
                 value = drawpilecardvalue[0];
                 newobj = Instantiate(computercard[0].gameObject, new Vector3(Screen.width - Screen.width / 12 - (Screen.width / 50 * cick) % Screen.width, Screen.height - Screen.height / 7, 0), (computercard[0].gameObject.transform.rotation) * Quaternion.Euler(0, 0, -cick / 2));
                 computercardvalue.Add(value);
