@@ -739,8 +739,7 @@ public class gamecontrol : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("multiplecardthrow"))
             {
-                int test = PlayerPrefs.GetInt("multiplecardthrow");
-                if (test == 1)
+                if (PlayerPrefs.GetInt("multiplecardthrow") == 1)
                 {
                     // Number cards share their offset inside each colour block, so equal numbers
                     // differ by a multiple of 12. For example, 3, 15, 27 and 39 are all "3".
@@ -1596,8 +1595,7 @@ public class gamecontrol : MonoBehaviour
                         // the only way to continue.
                         if (PlayerPrefs.HasKey("multiplecardthrow"))
                         {
-                            int test = PlayerPrefs.GetInt("multiplecardthrow");
-                            if (test == 0)
+                            if (PlayerPrefs.GetInt("multiplecardthrow") == 0)
                                 StartCoroutine(Placecomputercard());
                         }
 
@@ -2136,8 +2134,7 @@ public class gamecontrol : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("multiplecardthrow"))
             {
-                int validt = PlayerPrefs.GetInt("multiplecardthrow");
-                if (validt == 1)
+                if (PlayerPrefs.GetInt("multiplecardthrow") == 1)
                 {
                     // Always compares against the first card thrown this turn, not the newest one
                     // on the pile.
