@@ -2146,7 +2146,7 @@ public class gamecontrol : MonoBehaviour
                         value1 = computercardvalue[i];
                         GameObject obj = computercard[i];
 
-                        bool carthrow = false;
+                        bool extrathrow = false;
 
 
                         if (value == 0)
@@ -2154,7 +2154,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 12 || value1 == 24 || value1 == 36))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2163,7 +2163,7 @@ public class gamecontrol : MonoBehaviour
                         {
                             if ((value1 == 13 || value1 == 25 || value1 == 37))
                             {
-                                carthrow = true;
+                                extrathrow = true;
                             }
                         }
                         else if (value == 2)
@@ -2171,7 +2171,7 @@ public class gamecontrol : MonoBehaviour
 
                             if ((value1 == 14 || value1 == 26 || value1 == 38))
                             {
-                                carthrow = true;
+                                extrathrow = true;
                             }
 
 
@@ -2182,7 +2182,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 15 || value1 == 27 || value1 == 39))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2194,7 +2194,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 16 || value1 == 28 || value1 == 40))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2206,7 +2206,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 17 || value1 == 29 || value1 == 41))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2217,7 +2217,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 18 || value1 == 30 || value1 == 42))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2229,7 +2229,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 19 || value1 == 31 || value1 == 43))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2240,7 +2240,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 20 || value1 == 32 || value1 == 44))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2252,7 +2252,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 21 || value1 == 33 || value1 == 45))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2262,7 +2262,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 0 || value1 == 24 || value1 == 36))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2272,7 +2272,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 1 || value1 == 25 || value1 == 37))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2282,7 +2282,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 2 || value1 == 26 || value1 == 38))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2293,7 +2293,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 3 || value1 == 27 || value1 == 39))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2303,7 +2303,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 4 || value1 == 28 || value1 == 40))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2313,7 +2313,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 5 || value1 == 29 || value1 == 41))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2323,7 +2323,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 6 || value1 == 30 || value1 == 42))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
                             }
                         }
                         else if (value == 19)
@@ -2331,7 +2331,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 7 || value1 == 31 || value1 == 43))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2341,7 +2341,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 8 || value1 == 32 || value1 == 44))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2350,7 +2350,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 9 || value1 == 33 || value1 == 45))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2360,7 +2360,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 0 || value1 == 12 || value1 == 36))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2369,7 +2369,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 1 || value1 == 13 || value1 == 37))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2379,7 +2379,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 2 || value1 == 14 || value1 == 38))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2390,7 +2390,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 3 || value1 == 15 || value1 == 39))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2400,7 +2400,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 4 || value1 == 16 || value1 == 40))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2410,7 +2410,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 5 || value1 == 17 || value1 == 41))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2419,7 +2419,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 6 || value1 == 18 || value1 == 42))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
                             }
                         }
                         else if (value == 31)
@@ -2427,7 +2427,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 7 || value1 == 19 || value1 == 43))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2437,7 +2437,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 8 || value1 == 20 || value1 == 44))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2446,7 +2446,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 9 || value1 == 21 || value1 == 45))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2455,7 +2455,7 @@ public class gamecontrol : MonoBehaviour
                         {
                             if ((value1 == 0 || value1 == 24 || value1 == 12))
                             {
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2465,7 +2465,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 1 || value1 == 25 || value1 == 13))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2476,7 +2476,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 2 || value1 == 26 || value1 == 14))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2487,7 +2487,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 3 || value1 == 27 || value1 == 15))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2497,7 +2497,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 4 || value1 == 28 || value1 == 16))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
@@ -2507,7 +2507,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 5 || value1 == 29 || value1 == 17))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2516,7 +2516,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 6 || value1 == 30 || value1 == 18))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
                             }
                         }
                         else if (value == 43)
@@ -2524,7 +2524,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 7 || value1 == 31 || value1 == 19))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2533,7 +2533,7 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 8 || value1 == 32 || value1 == 20))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
                         }
@@ -2542,13 +2542,13 @@ public class gamecontrol : MonoBehaviour
                             if ((value1 == 9 || value1 == 33 || value1 == 21))
                             {
 
-                                carthrow = true;
+                                extrathrow = true;
 
                             }
 
                         }
 
-                        if (carthrow)
+                        if (extrathrow)
                         {
                             Debug.Log(valuetobechecked + "found a value similar " + value1);
 
@@ -2828,18 +2828,18 @@ public class gamecontrol : MonoBehaviour
 
 
         score.text = "POINTS :" + 100;
-        int i = PlayerPrefs.GetInt("totalscore");
-        PlayerPrefs.SetInt("totalscore", i + 100);
+        int totalscore = PlayerPrefs.GetInt("totalscore");
+        PlayerPrefs.SetInt("totalscore", totalscore + 100);
 
 
-        for (int i1 = 0; i1 < computercard.Count; i1++)
+        for (int i = 0; i < computercard.Count; i++)
         {
-            computercard[i1].SetActive(false);
+            computercard[i].SetActive(false);
         }
 
-        for (int i1 = 0; i1 < playercard.Count; i1++)
+        for (int i = 0; i < playercard.Count; i++)
         {
-            playercard[i1].SetActive(false);
+            playercard[i].SetActive(false);
         }
 
         currentplaycard.SetActive(false);
@@ -2928,18 +2928,18 @@ public class gamecontrol : MonoBehaviour
 
 
         score.text = "POINTS :" + sc;
-        int k = PlayerPrefs.GetInt("totalscore");
-        PlayerPrefs.SetInt("totalscore", k + sc);
+        int totalscore = PlayerPrefs.GetInt("totalscore");
+        PlayerPrefs.SetInt("totalscore", totalscore + sc);
 
 
-        for (int i1 = 0; i1 < computercard.Count; i1++)
+        for (int i = 0; i < computercard.Count; i++)
         {
-            computercard[i1].SetActive(false);
+            computercard[i].SetActive(false);
         }
 
-        for (int i1 = 0; i1 < playercard.Count; i1++)
+        for (int i = 0; i < playercard.Count; i++)
         {
-            playercard[i1].SetActive(false);
+            playercard[i].SetActive(false);
         }
 
         currentplaycard.SetActive(false);
@@ -2962,9 +2962,9 @@ public class gamecontrol : MonoBehaviour
         {
 
 
-            int wlosingcount = PlayerPrefs.GetInt("Level2c");
+            int losingcount = PlayerPrefs.GetInt("Level2c");
 
-            PlayerPrefs.SetInt("Level2c", wlosingcount + 1);
+            PlayerPrefs.SetInt("Level2c", losingcount + 1);
 
         }
 
